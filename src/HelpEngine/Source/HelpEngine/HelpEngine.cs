@@ -81,6 +81,11 @@ namespace HelpEngine
             Load();
             WriteHelp();
         }
+
+        public static void Main(string[] args)
+        {
+            InitHelp(args[0]);
+        }
     }
 
     public class HelpTagAttribute : Attribute
