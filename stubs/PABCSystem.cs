@@ -8,7 +8,7 @@ namespace PABCSystem
     {
         public static int Max(int a, int b)
         {
-            return a > b ? a : b;
+            return Math.Max(a, b);
         }
 
         public static void Write(object obj)
