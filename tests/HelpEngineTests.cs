@@ -35,11 +35,14 @@ public class HelpEngineTests
         Locale.LoadLocale(lang);
         Locale.CurrLocale = "b";
         SettingsData.SettingsData.LoadSettings(lang + ".missing");
+        File.WriteAllText(lang + ".ini", "Locale=c\n");
+        SettingsData.SettingsData.LoadSettings(lang + ".ini");
 
         Assert.Equal(3, Locale.Locale.Count);
         Assert.Equal("x=y", Locale.Locale[Tuple.Create("a", "k")]);
         Assert.Equal("", Locale.Locale[Tuple.Create("a", "e")]);
         Assert.Equal("b", Locale.CurrLocale);
         Assert.Equal("1\n2", Locale.Translate("k"));
+        Assert.Equal("e", Locale.Translate("e"));
     }
 }

@@ -25,7 +25,7 @@ namespace LocaleData
 
         public static string Translate(string key)
         {
-            return Locale[Tuple.Create(CurrLocale, key)];
+            return Locale.TryGetValue(Tuple.Create(CurrLocale, key), out var s) ? s : key;
         }
     }
 }

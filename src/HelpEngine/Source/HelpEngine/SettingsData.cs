@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 
 namespace SettingsData
 {
@@ -9,7 +10,7 @@ namespace SettingsData
             if (!File.Exists(fname))
                 return;
             foreach (var line in File.ReadAllLines(fname))
-                if (line.StartsWith("Locale="))
+                if (line.StartsWith("Locale=") && LocaleData.LocaleData.Locale.Keys.Any(k => k.Item1 == line.Substring(7)))
                     LocaleData.LocaleData.CurrLocale = line.Substring(7);
         }
     }
