@@ -13,20 +13,20 @@ namespace HelpEngine
 
         public static void Load()
         {
-            var hftg = new List<string>();
+            var indexNames = new List<string>();
             foreach (var v in LocaleData.LocaleData.Locale)
             {
                 if (v.Key.Item1 == LocaleData.LocaleData.CurrLocale)
                     if (v.Key.Item2.StartsWith("H|"))
-                        hftg.Add(v.Key.Item2.Substring(2));
+                        indexNames.Add(v.Key.Item2.Substring(2));
                     else if (v.Value == "")
-                        hftg.Add("");
+                        indexNames.Add("");
             }
 
-            var keyMax = hftg.Max(k => k.Length) + 5;
+            var keyMax = indexNames.Max(k => k.Length) + 5;
             var sb = new StringBuilder();
             var width = 1;
-            foreach (var k in hftg)
+            foreach (var k in indexNames)
             {
                 if (k == "")
                     sb.AppendLine();
@@ -43,17 +43,17 @@ namespace HelpEngine
             sb.Length--;
             HelpText = sb.ToString();
 
-            var height = hftg.Count;
+            var height = indexNames.Count;
 
             Topics["%EnterName"] = LocaleData.LocaleData.Translate("%EnterName");
 
             LocaleData.LocaleData.Locale = null;
 
-            var d1 = Topics.Values.Max(s => s.Split('\n').Max(k => k.Length));
-            var d2 = Topics.Values.Max(s => s.Count(c => c == '\n') + 1);
-            var w = PABCSystem.PABCSystem.Max(width, d1);
+            var topicWidth = Topics.Values.Max(s => s.Split('\n').Max(k => k.Length));
+            var topicHeight = Topics.Values.Max(s => s.Count(c => c == '\n') + 1);
+            var w = PABCSystem.PABCSystem.Max(width, topicWidth);
             Console.WindowWidth = w;
-            Console.WindowHeight = Math.Max(height, d2) + Topics["%EnterName"].Count(c => c == '\n') + 1;
+            Console.WindowHeight = Math.Max(height, topicHeight) + Topics["%EnterName"].Count(c => c == '\n') + 1;
             Console.BufferWidth = w;
             Console.BufferHeight = Console.WindowHeight;
 
