@@ -90,8 +90,5 @@ namespace HelpEngine
 
     public class HelpTagAttribute : Attribute
     {
-        public HelpTagAttribute()
-        {
-        }
     }
 }
